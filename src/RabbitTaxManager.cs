@@ -108,6 +108,7 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
             if (d == null)
             {
                 AddDependent(taxpayerId, dependent);
+                return;
             }
             else
             {
@@ -188,34 +189,57 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
         {
             IndividualManager manager = new IndividualManager();
             Individual individual = manager.GetIndividual(taxpayerId);
+            SetDocument(individual, "Taxpayer", document);
+            manager.SaveIndividual(individual);
         }
         public string GetTaxpayerDocument(string taxpayerId)
         {
             IndividualManager manager = new IndividualManager();
             Individual individual = manager.GetIndividual(taxpayerId);
-            return null;
+            return GetDocument(individual, "Taxpayer");
         }
         public void AddSpouseDocument(string taxpayerId, string document)
         {
             IndividualManager manager = new IndividualManager();
             Individual individual = manager.GetIndividual(taxpayerId);
+            SetDocument(individual, "Spouse", document);
+            manager.SaveIndividual(individual);
         }
         public string GetSpouseDocument(string taxpayerId  )
         {
             IndividualManager manager = new IndividualManager();
             Individual individual = manager.GetIndividual(taxpayerId);
-            return null;
+            return GetDocument(individual, "Spouse");
         }
         public void AddDependentDocument(string taxpayerId, string dependentId, string document)
         {
             IndividualManager manager = new IndividualManager();
             Individual individual = manager.GetIndividual(taxpayerId);
+            SetDocument(individual, dependentId, document);
+            manager.SaveIndividual(individual);
         }
         public string GetDependentDocument(string taxpayerId, string dependentId)
         {
             IndividualManager manager = new IndividualManager();
             Individual individual = manager.GetIndividual(taxpayerId);
-            return null;
+            return GetDocument(individual, dependentId);
+        }
+        /// <summary>
+        /// Keeps one document for each owner: a new one takes the place of the earlier.
+        /// </summary>
+        private static void SetDocument(Individual individual, string owner, string document)
+        {
+            individual.TaxDocumentList.RemoveAll(d => d.DocumentName == "Document" && d.Owner == owner);
+            TaxDocument d = new TaxDocument();
+            d.DocumentName = "Document";
+            d.Year = DateTime.Today.Year;
+            d.Owner = owner;
+            d.Comments = document;
+            individual.TaxDocumentList.Add(d);
+        }
+        private static string GetDocument(Individual individual, string owner)
+        {
+            return individual.TaxDocumentList.FirstOrDefault(d => d.DocumentName == "Document" && d.Owner == owner)?.Comments;
         }
         #endregion Documents
 
@@ -223,7 +247,16 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
         {
             IndividualManager manager = new IndividualManager();
             Individual individual = manager.GetIndividual(taxpayerId);
-            return null;
+            Summary result = new Summary();
+            result.FilingStatus = individual.Taxpayer.FilingStatus;
+            result.Dependents = individual.DependentList.Count;
+            foreach (var d in individual.TaxDocumentList.Where(d => d.DocumentName == "W2"))
+            {
+                var w2 = JsonSerializer.Deserialize<W2>(d.Comments);
+                result.Wages += w2.Wages;
+                result.FederalTaxWithheld += w2.FederalTaxWithheld;
+            }
+            return result;
         }
     }
 }
