@@ -54,7 +54,7 @@ namespace jalneLin.Filing.ServiceLayer
 
         public long GetDocumentCount()
         {
-            return store.ReadAll().Count;
+            return store.Count();
         }
 
         /// <summary>

@@ -27,6 +27,11 @@ namespace jalneLin.Filing.CommonLayer.Core.Serialization
             return folder.GetFiles("*.json").Select(f => JsonSerializer.Deserialize<T>(File.ReadAllText(f.FullName))).OrderBy(r => r.Soid, StringComparer.Ordinal).ToList();
         }
 
+        public int Count()
+        {
+            return folder.GetFiles("*.json").Length;
+        }
+
         public T Read(string soid)
         {
             FileInfo file = GetFile(soid);
