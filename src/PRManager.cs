@@ -76,7 +76,6 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
         public PRIndividual OpenTaxpayer(string id)
         {
             FileInfo fileData = GetTaxpayerFile(id);
-            PRIndividual result = new();
             string json = "";
             using (TextReader reader = fileData.OpenText())
             {
@@ -198,8 +197,7 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
             PRIndividual data = OpenTaxpayer(taxpayerId);
             w2.Id = Guid.NewGuid().ToString();
             data.W2List.Add(w2);
-            Individual logic = new();
-            logic.Compute(data);
+            new Individual().Compute(data);
             SaveTaxpayer(taxpayerId, data);
             return w2.Id;
         }
@@ -223,8 +221,7 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
                 data.W2List.Add(w2);
             }
 
-            Individual logic = new();
-            logic.Compute(data);
+            new Individual().Compute(data);
             SaveTaxpayer(taxpayerId, data);
         }
 
@@ -241,8 +238,7 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
                 data.W2List.Remove(originalW2);
             }
 
-            Individual logic = new();
-            logic.Compute(data);
+            new Individual().Compute(data);
             SaveTaxpayer(taxpayerId, data);
         }
 
@@ -264,8 +260,7 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
             // Any id on the incoming statement is replaced with a new GUID.
             w2PR.Id = Guid.NewGuid().ToString();
             data.W2PRList.Add(w2PR);
-            Individual logic = new();
-            logic.Compute(data);
+            new Individual().Compute(data);
             SaveTaxpayer(taxpayerId, data);
             return w2PR.Id;
         }
@@ -288,8 +283,7 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
                 data.W2PRList.Add(w2PR);
             }
 
-            Individual logic = new();
-            logic.Compute(data);
+            new Individual().Compute(data);
             SaveTaxpayer(taxpayerId, data);
         }
 
@@ -306,8 +300,7 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
                 data.W2PRList.Remove(originalW2);
             }
 
-            Individual logic = new();
-            logic.Compute(data);
+            new Individual().Compute(data);
             SaveTaxpayer(taxpayerId, data);
         }
 
@@ -356,8 +349,7 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
         public PRIndividual Compute(string taxpayerId)
         {
             PRIndividual data = OpenTaxpayer(taxpayerId);
-            Individual logic = new();
-            logic.Compute(data);
+            new Individual().Compute(data);
             SaveTaxpayer(taxpayerId, data);
             return data;
         }
