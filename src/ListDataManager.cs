@@ -31,10 +31,9 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
             {
                 json = reader.ReadToEnd();
             }
-            Dictionary<string, Dictionary<string, string>> distinctLists = new Dictionary<string, Dictionary<string, string>>();
             // A file holding the JSON literal null yields null here, and the loop below would then
             // throw.
-            distinctLists = JsonConvert.DeserializeObject<Dictionary<string, Dictionary<string, string>>>(json);
+            Dictionary<string, Dictionary<string, string>> distinctLists = JsonConvert.DeserializeObject<Dictionary<string, Dictionary<string, string>>>(json);
             foreach (string key in distinctLists.Keys)
             {
                 // Each list name becomes a file name, and GetPathInside rejects any name that
@@ -71,7 +70,7 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
             // Throws when the named list file is missing; the name cannot reach outside the Lists
             // folder.
             FileInfo fileData = new FileInfo(GetPathInside(Path.Combine(Config.Instance.GetAppSetting("DataRoot"), "Lists"), name + ".json"));
-            Dictionary<string, string> result = new Dictionary<string, string>();
+            Dictionary<string, string> result;
             using (TextReader reader = fileData.OpenText())
             {
                 result = JsonConvert.DeserializeObject<Dictionary<string,string>>(reader.ReadToEnd());

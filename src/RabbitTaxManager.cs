@@ -40,8 +40,7 @@ namespace jalneLin.Filing.BusinessLayer.Taxes
         #region Taxpayer
         public TaxpayerFull GetTaxpayerFull(string taxpayerId)
         {
-            TaxpayerFull result = new TaxpayerFull(new IndividualManager().GetIndividual(taxpayerId));
-            return result;
+            return new TaxpayerFull(new IndividualManager().GetIndividual(taxpayerId));
         }
         public void UpdateTaxpayer(string taxpayerId, CommonLayer.Data.API.Taxes.RabbitTax.Taxpayer taxpayer)
         {
